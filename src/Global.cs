@@ -17,6 +17,9 @@ namespace Obremex.Download
 
         public string AppVersion = "";
 
+        // Set by RequestHelper when the keep-alive answers "offline".
+        public bool IsOffLine = false;
+
         public Global()
         {
             // Every construction, including the first access to Instance, overwrites the shared

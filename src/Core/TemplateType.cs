@@ -1,0 +1,7 @@
+namespace Obremex.Download.Core
+{
+    public enum TemplateType
+    {
+        System
+    }
+}
