@@ -12,7 +12,6 @@ namespace Obremex.Download
 #region 模板
     public class ZmnxzTemplate : TaobaoTemplate
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ZmnxzTemplate() : base()
         {
             this.Name = "[演示]啄木鸟下载器";
@@ -24,7 +23,6 @@ namespace Obremex.Download
             this.SiteClassName = "ZmnxzSite";
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override Site CreateSiteInstance()
         {
             ZmnxzSite site = new ZmnxzSite();
@@ -39,7 +37,6 @@ namespace Obremex.Download
 #region 站点 
     public class ZmnxzSite : TaobaoSite
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void detach_data_packages(Set set)
         {
             // The set argument is ignored, and each call appends one more package holding the
