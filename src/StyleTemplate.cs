@@ -27,14 +27,13 @@ namespace Obremex.Download
         }
 
         /// <summary>
-        /// Each call builds a new StyleSite bound to this template; IOTimeout 0x7530 is 30000, read
-        /// here as milliseconds for a 30-second network timeout.
+        /// Each call builds a new StyleSite bound to this template, with a 30-second network timeout.
         /// </summary>
         public override Site CreateSiteInstance()
         {
             return new StyleSite { 
                 CurrentTemplate = this,
-                webRequest = { IOTimeout = 0x7530 }
+                webRequest = { IOTimeout = 30000 }
             };
         }
     }

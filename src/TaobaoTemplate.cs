@@ -25,7 +25,7 @@ namespace Obremex.Download
         {
             return new TaobaoSite {
                 CurrentTemplate = this,
-                webRequest = { IOTimeout = 0x7530 }
+                webRequest = { IOTimeout = 30000 }
             };
         }
     }
